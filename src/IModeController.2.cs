@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public interface IModeController
+{
+    /// <summary>
+    /// Runs the behaviour of one mode.
+    /// </summary>
+    void execute();
+
+}  

@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Collector and light turn on only when one input activates while the other is Off; either input
+/// deactivating turns them off.
+/// </summary>
+public class TransistorAnd : MonoBehaviour
+{
+
+	public Light _light;
+	
+	public Wire Base;
+	public Wire emitter;
+	public Wire collector;
+	
+	void Start ()
+	{
+		Base.Activation += delegate {
+			// Turns on only while emitter is Off, so this branch acts when Base alone activates.
+			if (emitter.State == State.Off) {
+				collector.turnOn();
+				_light.enabled = true;
+			}
+		};
+		
+		Base.Deactivation += delegate {
+			collector.turnOff();
+			_light.enabled = false;
+		};
+		
+		emitter.Activation += delegate {
+			if (Base.State == State.Off) {
+				collector.turnOn();
+				_light.enabled = true;
+			}
+		};
+		
+		emitter.Deactivation += delegate {
+			collector.turnOff();
+			_light.enabled = false;
+		};
+	}
+}
