@@ -115,15 +115,17 @@ public class DeviceInformWindow : MonoBehaviour
         }
         else
         {
-            // Below the minimum Plug is only disabled, not hidden; it stays in the state last set.
+            // Below the minimum Plug is only disabled, not hidden.
             if (!deviceInformation.canInstall())
             {                
                 btPlug.Enabled = false;
             }
             else
             {                
+                btPlug.Enabled = true;
                 btPlug.show();    
             }            
+
         }        
     }
 

@@ -16,7 +16,7 @@ public class HardBoardController : AbstractElement {
 		if (Input.GetMouseButtonDown(1)) {
 			HardHeads.Current.Close();
 			LiftDisksController.Current.Close();
-			if (getState() == DiskState.INSTALLED) {
+			if (getState() == State.Assembled) {
 				disassemble();
 			} else {
 				assemble();

@@ -17,7 +17,7 @@ public class HardCover : AbstractElement {
 		if (Input.GetMouseButtonDown(1)) {
 			HardHeads.Current.Close();
 			LiftDisksController.Current.Close();
-			if (getState() == DiskState.INSTALLED) {
+			if (getState() == State.Assembled) {
 				disassemble();
 			} else {
 				assemble();

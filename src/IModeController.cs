@@ -18,4 +18,19 @@ public class EducationModeController : IModeController
 
 public class TestModeController : IModeController
 {
+    private string nameTestLevel = string.Empty;
+
+    public TestModeController(string nameTestLevel)
+    {
+        this.nameTestLevel = nameTestLevel;
+    }
+
+    /// <summary>
+    /// Loads the test scene by name.
+    /// </summary>
+    public void execute()
+    {
+        UnityEngine.Application.LoadLevel(nameTestLevel);
+    }
 }
+

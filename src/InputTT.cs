@@ -1,4 +1,5 @@
 using UnityEngine;
+using ElectronicElementSpace;
 
 [AddComponentMenu("Logic/Truth table/Intput")]
 public class InputTT : MonoBehaviour {
@@ -38,8 +39,8 @@ public class InputTT : MonoBehaviour {
 
 	public SignalValue SignalValue {
 		get {
-			// Any state other than Off counts as One.
-			return element.State == State.Off ? SignalValue.Zero : SignalValue.One;
+			// Any state other than Deactivated counts as One.
+			return element.State == ElectronicElementState.Deactivated ? SignalValue.Zero : SignalValue.One;
 		}
 	}
 }

@@ -86,7 +86,7 @@ public class MouseEllipseOrbit : MonoBehaviour
 	void LateUpdate()
 	{
 	    // Holding the orbit button cancels scroll coasting and sets distance from the ellipse.
-	    // With MOUSE_BUTTON.NO this runs every frame.
+	    // With MOUSE_BUTTON.NONE this runs every frame.
 	    if (checkMouseButton(mouseButtonOrbit))
 	    {
 	        orbit();
@@ -102,7 +102,7 @@ public class MouseEllipseOrbit : MonoBehaviour
             panning();
 	    }
 	    
-        // With MOUSE_BUTTON.NO this is also true every frame, so NormalMode fires and coasting
+        // With MOUSE_BUTTON.NONE this is also true every frame, so NormalMode fires and coasting
         // restarts each frame.
         if (checkMouseButtonUp(mouseButtonOrbit))
 	    {
@@ -254,8 +254,8 @@ public class MouseEllipseOrbit : MonoBehaviour
 
     bool checkMouseButton(MOUSE_BUTTON button)
     {
-        // MOUSE_BUTTON.NO means no button is needed, so the check always passes.
-        if (button == MOUSE_BUTTON.NO 
+        // MOUSE_BUTTON.NONE means no button is needed, so the check always passes.
+        if (button == MOUSE_BUTTON.NONE 
             || (button == MOUSE_BUTTON.MOUSE_LEFT  && Input.GetMouseButton(0))
             || (button == MOUSE_BUTTON.MOUSE_RIGHT && Input.GetMouseButton(1))
             || (button == MOUSE_BUTTON.MOUSE_CENTER && Input.GetMouseButton(2))
@@ -265,7 +265,7 @@ public class MouseEllipseOrbit : MonoBehaviour
 
     bool checkMouseButtonUp(MOUSE_BUTTON button)
     {
-        if (button == MOUSE_BUTTON.NO
+        if (button == MOUSE_BUTTON.NONE
             || (button == MOUSE_BUTTON.MOUSE_LEFT && Input.GetMouseButtonUp(0))
             || (button == MOUSE_BUTTON.MOUSE_RIGHT && Input.GetMouseButtonUp(1))
             || (button == MOUSE_BUTTON.MOUSE_CENTER && Input.GetMouseButtonUp(2))

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-public delegate void StartNextCreationEventHandler();
-public delegate void InitChargeEventHandler(RecordCell recordCell);
-
 public class RecordCell : MonoBehaviour {
 
 	public event StartNextCreationEventHandler StartNextCreation;

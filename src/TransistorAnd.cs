@@ -1,7 +1,8 @@
 using UnityEngine;
+using ElectronicElementSpace;
 
 /// <summary>
-/// Collector and light turn on only when one input activates while the other is Off; either input
+/// Collector and light turn on only when one input activates while the other is Deactivated; either input
 /// deactivating turns them off.
 /// </summary>
 public class TransistorAnd : MonoBehaviour
@@ -16,8 +17,8 @@ public class TransistorAnd : MonoBehaviour
 	void Start ()
 	{
 		Base.Activation += delegate {
-			// Turns on only while emitter is Off, so this branch acts when Base alone activates.
-			if (emitter.State == State.Off) {
+			// Turns on only while emitter is Deactivated, so this branch acts when Base alone activates.
+			if (emitter.State == ElectronicElementState.Deactivated) {
 				collector.turnOn();
 				_light.enabled = true;
 			}
@@ -29,7 +30,7 @@ public class TransistorAnd : MonoBehaviour
 		};
 		
 		emitter.Activation += delegate {
-			if (Base.State == State.Off) {
+			if (Base.State == ElectronicElementState.Deactivated) {
 				collector.turnOn();
 				_light.enabled = true;
 			}

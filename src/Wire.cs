@@ -1,4 +1,5 @@
 using UnityEngine;
+using ElectronicElementSpace;
 
 /// <summary>
 /// Wire that scrolls its texture while not deactivated, to show current flowing.

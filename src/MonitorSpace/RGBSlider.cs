@@ -1,10 +1,6 @@
 using UnityEngine;
 using MonitorSpace;
 
-namespace MonitorSpace
-{
-    public delegate void ValueChangedEventHandler(float val);
-}
 
 public class RGBSlider : MonoBehaviour
 {

@@ -50,6 +50,12 @@ public class PlaceBehaviour : MonoBehaviour, IPlace
 
     #region Highlight
 
+    public void setStrategy(IStrategy strategy)
+    {
+        this.strategy = strategy;
+    }
+
+
     public void setPickStrategy()
     {
         highlight = new HighlightController(GetComponent<MultiHighlightBehaviour>());
@@ -90,9 +96,34 @@ namespace PlaceBehaviourSpace
         {
             highlight.Hover();
         }
+
+        public void active(IActiveHighlight highlight)
+        {
+            highlight.Active();
+        }
+
+        public void reset(IActiveHighlight highlight)
+        {
+            highlight.Reset();
+        }
     }
 
     public class ExplorerStrategy : IStrategy
     {
+        public void hover(IActiveHighlight highlight)
+        {
+            highlight.Hover();
+        }
+
+        public void active(IActiveHighlight highlight)
+        {
+            highlight.Active();
+        }
+
+        public void reset(IActiveHighlight highlight)
+        {
+            highlight.Reset();
+        }
     }
+
 }
