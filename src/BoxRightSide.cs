@@ -14,8 +14,8 @@ public class BoxRightSide : AbstractElement
 
     void OnMouseOver()
     {
-        // A right click toggles the side panel. The choice rests on getState(), which nothing here
-        // ever sets, so the stored state stays at its default Assembled.
+        // A right click toggles the side panel by the state that assemble and disassemble record.
+
         if (Input.GetMouseButtonDown(1))
         {
             if (getState() == State.Assembled)
@@ -31,6 +31,7 @@ public class BoxRightSide : AbstractElement
 
     public override void assemble()
     {
+        setState(State.Assembled);
         // This runs backwards from the end of the clip at speed 0.2.
         animation[animation.clip.name].normalizedTime = 1;
         animation[animation.clip.name].speed = -0.2f;
@@ -39,6 +40,7 @@ public class BoxRightSide : AbstractElement
 
     public override void disassemble()
     {
+        setState(State.Disassembled);
         // This runs forwards from the start of the clip at speed 0.2. It mirrors assemble().
         animation[animation.clip.name].normalizedTime = 0;
         animation[animation.clip.name].speed = 0.2f;

@@ -28,6 +28,7 @@ public class HardBoardController : AbstractElement {
 	/// Assemble board.
 	/// </summary>
 	public override void assemble() {
+		setState(State.Assembled);
 		// Plays the disassemble clip backwards from its end to put the board back.
 		animation[animation.clip.name].normalizedTime = 1;
 		animation[animation.clip.name].speed = -1;
@@ -38,6 +39,7 @@ public class HardBoardController : AbstractElement {
 	/// Disassemble board.
 	/// </summary>
 	public override void disassemble() {
+		setState(State.Disassembled);
 		// Plays the clip forward from the start to remove the board.
 		animation[animation.clip.name].normalizedTime = 0;
 		animation[animation.clip.name].speed = 1;

@@ -29,6 +29,7 @@ public class HardChassis : AbstractElement {
 	/// Assemble chassis.
 	/// </summary>
 	public override void assemble() {
+		setState(State.Assembled);
 		// Runs the clip backwards from its end to reinstall the chassis.
 		animation[animation.clip.name].normalizedTime = 1;
 		animation[animation.clip.name].speed = -1;
@@ -39,6 +40,7 @@ public class HardChassis : AbstractElement {
 	/// Disassemble chassis.
 	/// </summary>
 	public override void disassemble() {
+		setState(State.Disassembled);
 		// Runs the clip forward from the start to remove the chassis.
 		animation[animation.clip.name].normalizedTime = 0;
 		animation[animation.clip.name].speed = 1;

@@ -29,6 +29,7 @@ public class HardCover : AbstractElement {
 	/// Assemble cover.
 	/// </summary>
 	public override void assemble() {
+		setState(State.Assembled);
 		// Runs the clip backwards from its end to refit the cover.
 		animation[animation.clip.name].normalizedTime = 1;
 		animation[animation.clip.name].speed = -1;
@@ -39,6 +40,7 @@ public class HardCover : AbstractElement {
 	/// Disassemble cover.
 	/// </summary>
 	public override void disassemble() {
+		setState(State.Disassembled);
 		// Runs the clip forward from the start to take the cover off.
 		animation[animation.clip.name].normalizedTime = 0;
 		animation[animation.clip.name].speed = 1;

@@ -14,7 +14,7 @@ public class HardMagnet : AbstractElement {
 		if(Input.GetMouseButtonDown(1)) {
             HardHeads.Current.Close();
             LiftDisksController.Current.Close();
-			if(getState() == State.Disassembled) {
+			if(getState() == State.Assembled) {
 				disassemble();
 			}
 			else {
@@ -24,6 +24,7 @@ public class HardMagnet : AbstractElement {
 	}
 	
 	public override void assemble() {
+		setState(State.Assembled);
 		// Assembly plays the clip in reverse, from its last frame (1) back to its first (0).
 		animation[animation.clip.name].normalizedTime = 1;
 		animation[animation.clip.name].speed = -1;
@@ -32,6 +33,7 @@ public class HardMagnet : AbstractElement {
 
     public override void disassemble()
     {
+		setState(State.Disassembled);
 		// Disassembly plays the clip forward from its first frame.
 		animation[animation.clip.name].normalizedTime = 0;
 		animation[animation.clip.name].speed = 1;

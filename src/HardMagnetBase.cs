@@ -15,7 +15,7 @@ public class HardMagnetBase : MonoBehaviour {
             // time.
             HardHeads.Current.Close();
             LiftDisksController.Current.Close();
-			if(magnet.getState() == AbstractElement.State.Disassembled) {
+			if(magnet.getState() == AbstractElement.State.Assembled) {
 				magnet.disassemble();
 			}
 			else {

@@ -31,7 +31,7 @@ public class LiftDisksController : AbstractElement {
 				// Clearing the child colliders and the layer detail first means no stale detail
 				// stays open after the toggle.
 				reset();
-                if (getState() == State.Disassembled)
+                if (getState() == State.Assembled)
                 {
                     disassemble();
 				}
@@ -46,12 +46,14 @@ public class LiftDisksController : AbstractElement {
 	}
 
 	public override void assemble() {	
+		setState(State.Assembled);
 		animation[animation.clip.name].normalizedTime = 1;
 		animation[animation.clip.name].speed = -1;
 		animation.Play();
 	}
 	
 	public override void disassemble() {		
+		setState(State.Disassembled);
 		animation[animation.clip.name].normalizedTime = 0;
 		animation[animation.clip.name].speed = 1;
 		animation.Play();

@@ -41,7 +41,7 @@ namespace UnityEngine
         public static Object[] FindSceneObjectsOfType(Type type)
         {
             var found = new List<Object>();
-            foreach (var go in Scene.objects.ToArray())
+            foreach (var go in Scene.Live)
             {
                 if (!go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
@@ -57,7 +57,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool isAsset;
-        bool activeSelf = true;
+        internal bool activeSelf = true;
         public string tag = "Untagged";
         public int layer;
 

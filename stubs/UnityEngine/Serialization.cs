@@ -110,7 +110,7 @@ namespace UnityEngine
         static GameObject CopyHierarchy(GameObject src, Transform parent, Dictionary<Object, Object> map, List<(Component, Component)> copies)
         {
             var dst = new GameObject(src.name) { tag = src.tag, layer = src.layer };
-            dst.active = src.active;
+            dst.activeSelf = src.activeSelf;
             map[src] = dst;
             map[src.transform] = dst.transform;
             copies.Add((src.transform, dst.transform));

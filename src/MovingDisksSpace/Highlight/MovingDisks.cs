@@ -84,7 +84,7 @@ public class MovingDisks : AbstractElement {
 		foreach(ButtomDisk bd in disks) {
 			bd.RightMouseDown += delegate {
 				log.Info ("BottomDisk right mouse down");
-                if (getState() == State.Disassembled)
+                if (getState() == State.Assembled)
                 {
 					disassemble();
 				}
@@ -96,6 +96,7 @@ public class MovingDisks : AbstractElement {
 	}
 	
 	public override void assemble() {
+        setState(State.Assembled);
         // The lift is marked assembled before the stack moves, so its own toggle starts from the
         // assembled state.
         liftDisks.setState(State.Assembled);
@@ -106,6 +107,7 @@ public class MovingDisks : AbstractElement {
 	}
 	
 	public override void disassemble() {
+        setState(State.Disassembled);
         liftDisks.setState(State.Assembled);
 
         animation[animation.clip.name].normalizedTime = 0;
