@@ -42,7 +42,7 @@ namespace UnityEngine
         public Material material
         {
             get { return materials.FirstOrDefault(); }
-            set { m_Materials = m_Materials.Length > 1 ? new[] { value }.Concat(m_Materials.Skip(1)).ToArray() : new[] { value }; }
+            set { m_Materials = m_Materials.Length > 1 ? new[] { value }.Concat(m_Materials.Skip(1)).ToArray() : new[] { value }; instanced = true; }
         }
         public Material[] materials
         {
