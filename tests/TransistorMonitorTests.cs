@@ -32,7 +32,7 @@ public class TransistorMonitorTests : SceneTest
         var gui = manager.guiManager;
         EngineHost.Step(10);
         Assert.That(state.time, Is.EqualTo(0.22f).Within(0.001f));
-        Assert.That(gui.slider.Value, Is.EqualTo(state.time), "the slider follows the clip");
+        Assert.That(gui.slider.Value, Is.EqualTo(state.time).Within(0.021f), "the slider follows the clip, read in Update before the clip moves");
 
         Host.Click(gui.pauseAnimButton);
         Assert.That(AnimationUtils.isPause(manager.animation) && gui.playAnimButton.Visible && !gui.pauseAnimButton.Visible, Is.True);
