@@ -15,7 +15,9 @@ public class DetailedPrefab : AbstractDetailedObject
     public bool isRotate;
     public float scale = 1f;
 
+    [SerializeField]
     private RotationManager rotationManager = new RotationManager();
+    [SerializeField]
     private TipsManager tipsManager = new TipsManager();
 
     protected override void init()
@@ -63,6 +65,7 @@ public class DetailedPrefab : AbstractDetailedObject
         }
     }
 
+    [System.Serializable]
     public class TipsManager
     {
         public BitButton btClose;
@@ -103,7 +106,9 @@ public class DetailedPrefab : AbstractDetailedObject
         }
     }
 
+    [System.Serializable]
     public class RotationManager
+
     {
         public Axis rotationAxis = Axis.Y;
         public float speed = 5f;

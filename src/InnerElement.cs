@@ -27,9 +27,10 @@ public class InnerElement : MonoBehaviour
     private Vector3 cameraTargetPlace;
 
     /// <summary>
-    /// This field is never read here. The drag origin is passed to the drag decorator instead.
+    /// The press point; OnMouseDrag measures from it whether the drag has started the clip.
     /// </summary>
     protected Vector2 orignMousePos;
+    private bool isClipStarted;
     protected Arrow currentArrow;
     public float animSpeed=0.1f;
 
@@ -127,9 +128,10 @@ public class InnerElement : MonoBehaviour
         // The origin is stored before the drag starts so that DragStrategy measures distance from
         // the press point.
         dragDecorator.OrignMousePos = Input.mousePosition;
+        orignMousePos = Input.mousePosition;
+        isClipStarted = false;
 
-        // This sets the clip's direction from state. Because nothing here changes state, it stays
-        // Assembled.
+        // This sets the clip's direction from state.
         dragDecorator.initAnimation(state);
 
         dragDecorator.CurrentArrow = currentArrow;
@@ -141,7 +143,16 @@ public class InnerElement : MonoBehaviour
     protected virtual void OnMouseDrag()
     {
         dragDecorator.MouseDrag();
+        // A drag past maxDragDistance has started the clip, so the part is now in the other state.
+        if (haveAnimation && !isClipStarted && Vector2.Distance(orignMousePos, Input.mousePosition) > maxDragDistance)
+        {
+            isClipStarted = true;
+            hideArrow(currentArrow);
+            if (state == State.Assembled) { setState(State.Disassembled); showAssembleArrow(); }
+            else { setState(State.Assembled); showDisassembleArrow(); }
+        }
     }
+
 
     protected virtual void OnMouseUp()
     {
