@@ -21,7 +21,6 @@ namespace UnityEngine
         public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
         public Vector2 GetTextureOffset(string propertyName) { Vector2 v; return offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero; }
         public void SetTextureScale(string propertyName, Vector2 scale) { scales[propertyName] = scale; }
-        public Vector2 GetTextureScale(string propertyName) { Vector2 v; return scales.TryGetValue(propertyName, out v) ? v : Vector2.one; }
     }
 
     public class Renderer : Component
@@ -91,15 +90,11 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh mesh;
-        public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
     }
 
     public class Texture : Object { }
 
-    public class Texture2D : Texture
-    {
-        public byte[] bytes = new byte[0];
-    }
+    public class Texture2D : Texture { }
 
     public class TextAsset : Object
     {
@@ -213,7 +208,6 @@ namespace UnityEngine
         }
         static void Stop(AnimationState s) { s.enabled = false; s.time = 0; }
         public void Stop() { foreach (var s in m_States) Stop(s); }
-        public void Stop(string name) { var s = this[name]; if (s != null) Stop(s); }
         public void Rewind() { foreach (var s in m_States) s.time = 0; }
 
         internal void Advance(float deltaTime)

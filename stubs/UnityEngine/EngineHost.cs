@@ -28,8 +28,6 @@ namespace UnityEngine
             Application.loadedLevelName = null;
             Application.quitting = false;
             QualitySettings.currentLevel = QualityLevel.Good;
-            Time.time = 0;
-            Time.frameCount = 0;
         }
 
         static EngineHost() { Reset(); }
@@ -44,8 +42,6 @@ namespace UnityEngine
             {
                 Time.deltaTime = deltaTime;
                 Scene.Step();
-                Time.time += deltaTime;
-                Time.frameCount++;
                 Array.Copy(Input.buttons, Input.previous, 3);
                 Input.axes.Clear();
             }
@@ -68,7 +64,6 @@ namespace UnityEngine
             finally { Scene.buildingAssets--; }
         }
 
-        public static Resolution DisplayResolution { get { return Screen.currentResolution; } set { Screen.currentResolution = value; } }
         public static bool HasQuit { get { return Application.quitting; } }
     }
 }

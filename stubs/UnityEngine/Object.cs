@@ -180,7 +180,6 @@ namespace UnityEngine
             if (routine.MoveNext()) Scene.coroutines.Add(co);
             return co;
         }
-        public void StopAllCoroutines() { Scene.coroutines.RemoveAll(c => c.owner == (object)this); }
     }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

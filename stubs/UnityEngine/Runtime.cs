@@ -9,8 +9,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
-        public static int frameCount { get; internal set; }
     }
 
     public static class Input
@@ -27,7 +25,7 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
     }
 
-    public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public struct Resolution
     {
@@ -111,7 +109,7 @@ namespace UnityEngine
             if (file == null) return null;
             var ext = Path.GetExtension(file).ToLowerInvariant();
             Object asset;
-            if (ext == ".png" || ext == ".jpg") asset = new Texture2D { bytes = File.ReadAllBytes(file) };
+            if (ext == ".png" || ext == ".jpg") asset = new Texture2D();
             else asset = new TextAsset { bytes = File.ReadAllBytes(file) };
             asset.name = Path.GetFileNameWithoutExtension(file);
             return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;

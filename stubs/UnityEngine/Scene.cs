@@ -168,7 +168,6 @@ namespace UnityEngine
                 var p = pressed;
                 pressed = null;
                 p.SendMessage("OnMouseUp");
-                if (p == target) p.SendMessage("OnMouseUpAsButton");
             }
         }
 
