@@ -15,7 +15,6 @@ public class BoxRightSide : AbstractElement
     void OnMouseOver()
     {
         // A right click toggles the side panel by the state that assemble and disassemble record.
-
         if (Input.GetMouseButtonDown(1))
         {
             if (getState() == State.Assembled)

@@ -108,7 +108,6 @@ public class DetailedPrefab : AbstractDetailedObject
 
     [System.Serializable]
     public class RotationManager
-
     {
         public Axis rotationAxis = Axis.Y;
         public float speed = 5f;

@@ -125,7 +125,6 @@ public class DeviceInformWindow : MonoBehaviour
                 btPlug.Enabled = true;
                 btPlug.show();    
             }            
-
         }        
     }
 

@@ -33,4 +33,3 @@ public class TestModeController : IModeController
         UnityEngine.Application.LoadLevel(nameTestLevel);
     }
 }
-

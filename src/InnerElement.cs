@@ -153,7 +153,6 @@ public class InnerElement : MonoBehaviour
         }
     }
 
-
     protected virtual void OnMouseUp()
     {
         // A release with no mouse movement counts as a click and opens the detail. Any movement at

@@ -41,7 +41,6 @@ public class ResultWindowComputer : ResultWindow
     }
 
     public override void showResult(float procent)
-
     {
         // The score is rounded for display; for example, 44.4 becomes 44.
         int val = Mathf.RoundToInt(procent);

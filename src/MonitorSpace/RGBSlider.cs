@@ -1,7 +1,6 @@
 using UnityEngine;
 using MonitorSpace;
 
-
 public class RGBSlider : MonoBehaviour
 {
     [SerializeField]

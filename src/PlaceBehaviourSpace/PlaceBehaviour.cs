@@ -55,7 +55,6 @@ public class PlaceBehaviour : MonoBehaviour, IPlace
         this.strategy = strategy;
     }
 
-
     public void setPickStrategy()
     {
         highlight = new HighlightController(GetComponent<MultiHighlightBehaviour>());
@@ -125,5 +124,4 @@ namespace PlaceBehaviourSpace
             highlight.Reset();
         }
     }
-
 }
