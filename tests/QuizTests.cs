@@ -64,6 +64,16 @@ public class QuizTests : SceneTest
         return question;
     }
 
+    /// <summary>A quiz of numbered in-scene questions with these right answers.</summary>
+    void LoadInScene(params AnswerNumberType[] rightAnswers)
+    {
+        LoadQuiz(s =>
+        {
+            for (int i = 0; i < rightAnswers.Length; i++)
+                Numbered<TestInSceneQuestionWindow>("q" + (i + 1), s, rightAnswers[i]);
+        });
+    }
+
     static void Answer(QuestionWindow question, int number)
     {
         Host.Click(question.GetComponent<BitWindow>().GetControlInChildren<BitButton>("answer" + number));
@@ -79,12 +89,7 @@ public class QuizTests : SceneTest
     [Test]
     public void B1_EveryQuestionIsAskedOnceAndTheResultShown()
     {
-        LoadQuiz(s =>
-        {
-            Numbered<TestInSceneQuestionWindow>("q1", s, AnswerNumberType.Two);
-            Numbered<TestInSceneQuestionWindow>("q2", s, AnswerNumberType.One);
-            Numbered<TestInSceneQuestionWindow>("q3", s, AnswerNumberType.Three);
-        });
+        LoadInScene(AnswerNumberType.Two, AnswerNumberType.One, AnswerNumberType.Three);
         var asked = new List<QuestionWindow>();
         for (int i = 0; i < 3; i++)
         {
@@ -175,11 +180,7 @@ public class QuizTests : SceneTest
     public void B5_FinishSavesTheScoreAndTheMainSceneShowsIt()
     {
         EngineHost.RegisterLevel(MainScene.Name, MainScene.Build);
-        LoadQuiz(s =>
-        {
-            Numbered<TestInSceneQuestionWindow>("q1", s, AnswerNumberType.One);
-            Numbered<TestInSceneQuestionWindow>("q2", s, AnswerNumberType.One);
-        });
+        LoadInScene(AnswerNumberType.One, AnswerNumberType.One);
         Answer(Current, 1);
         Answer(Current, 2);
         Assert.That(result.GetControlInChildren<BitLabel>("Procent").Text, Is.EqualTo("50 %"));
@@ -204,12 +205,7 @@ public class QuizTests : SceneTest
     [Test]
     public void B6_FramesFollowTheRemainingAndTheWrongAnswers()
     {
-        LoadQuiz(s =>
-        {
-            Numbered<TestInSceneQuestionWindow>("q1", s, AnswerNumberType.One);
-            Numbered<TestInSceneQuestionWindow>("q2", s, AnswerNumberType.One);
-            Numbered<TestInSceneQuestionWindow>("q3", s, AnswerNumberType.One);
-        });
+        LoadInScene(AnswerNumberType.One, AnswerNumberType.One, AnswerNumberType.One);
         Assert.That(countFrame.Size.Width, Is.EqualTo(1024f), "stretched to the screen width");
         Assert.That(rightFrame.StyleName, Is.EqualTo("Green"));
         Answer(Current, 2);

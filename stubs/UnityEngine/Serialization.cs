@@ -55,7 +55,7 @@ namespace UnityEngine
         }
 
         /// <summary>Copies a serialized value: engine objects are remapped into the copy, serializable classes deeply.</summary>
-        internal static object Copy(object value, Type declared, Dictionary<Object, Object> map, int depth)
+        internal static object Copy(object value, Dictionary<Object, Object> map, int depth)
         {
             if (value == null) return null;
             if (value is Object o) { Object mapped; return map.TryGetValue(o, out mapped) ? mapped : o; }
@@ -64,13 +64,13 @@ namespace UnityEngine
             {
                 var src = (Array)value;
                 var dst = Array.CreateInstance(t.GetElementType(), src.Length);
-                for (int i = 0; i < src.Length; i++) dst.SetValue(Copy(src.GetValue(i), t.GetElementType(), map, depth + 1), i);
+                for (int i = 0; i < src.Length; i++) dst.SetValue(Copy(src.GetValue(i), map, depth + 1), i);
                 return dst;
             }
             if (IsList(t))
             {
                 var dst = (IList)Activator.CreateInstance(t);
-                foreach (var item in (IList)value) dst.Add(Copy(item, t.GetGenericArguments()[0], map, depth + 1));
+                foreach (var item in (IList)value) dst.Add(Copy(item, map, depth + 1));
                 return dst;
             }
             if (IsSerializableClass(t) && depth < 8)
@@ -85,7 +85,7 @@ namespace UnityEngine
         internal static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth)
         {
             foreach (var f in Serialized(src.GetType()))
-                f.SetValue(dst, Copy(f.GetValue(src), f.FieldType, map, depth));
+                f.SetValue(dst, Copy(f.GetValue(src), map, depth));
         }
     }
 
