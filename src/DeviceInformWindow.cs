@@ -119,6 +119,7 @@ public class DeviceInformWindow : MonoBehaviour
             if (!deviceInformation.canInstall())
             {                
                 btPlug.Enabled = false;
+                btPlug.show();
             }
             else
             {                

@@ -45,9 +45,7 @@ public class HardColihead : MonoBehaviour
 		log.Debug("Delta colihead: " + delta);
 
 		slider.ValueChanged += delegate(object sender, ValueChangedEventArgs e) {
-			// The angle is measured from zero rather than from the start yaw, so a nonzero start
-			// yaw jumps on the first slider move.
-			float angle = (float) e.Value * delta;
+			float angle = minEulerAngleY + (float) e.Value * delta;
 			heads.localEulerAngles = new Vector3(heads.localEulerAngles.x, angle, heads.localEulerAngles.z);
 		};
 	}

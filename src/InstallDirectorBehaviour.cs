@@ -231,7 +231,7 @@ public class InstallDirectorBehaviour : MonoBehaviour
             if (counter == 0)
             {                
                 orignColor = places[currentPlaceIndex].renderer.material.color;
-                places[currentPlaceIndex].renderer.material.color = new Color32(255, 177, 36, 255);
+                places[currentPlaceIndex].renderer.material.color = highlightColor;
             }
 
             counter++;

@@ -81,7 +81,8 @@ public class Log4NetRunner : MonoBehaviour
 		appender.ActivateOptions();
 		
 		// BasicConfigurator attaches this appender to the root logger, so every logger writes
-		// through it.
+		// through it; the previous scene's appender is dropped first.
+		LogManager.ResetConfiguration();
 		log4net.Config.BasicConfigurator.Configure(appender);
 	}
 

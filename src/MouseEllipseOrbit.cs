@@ -197,7 +197,7 @@ public class MouseEllipseOrbit : MonoBehaviour
 
     void calcRotation(float x, float y)
     {
-        y = clampAngle(y, yMinLimit, yMaxLimit);
+        this.y = y = clampAngle(y, yMinLimit, yMaxLimit);
 
         Quaternion rotation = Quaternion.Euler(y, x, 0);
 

@@ -2,7 +2,7 @@ using UnityEngine;
 using ElectronicElementSpace;
 
 /// <summary>
-/// Collector and light turn on only when one input activates while the other is Deactivated; either input
+/// Collector and light turn on only when one input activates while the other is Activated; either input
 /// deactivating turns them off.
 /// </summary>
 public class TransistorAnd : MonoBehaviour
@@ -17,8 +17,8 @@ public class TransistorAnd : MonoBehaviour
 	void Start ()
 	{
 		Base.Activation += delegate {
-			// Turns on only while emitter is Deactivated, so this branch acts when Base alone activates.
-			if (emitter.State == ElectronicElementState.Deactivated) {
+			// Turns on only while emitter is Activated, so both inputs must be on.
+			if (emitter.State == ElectronicElementState.Activated) {
 				collector.turnOn();
 				_light.enabled = true;
 			}
@@ -30,7 +30,7 @@ public class TransistorAnd : MonoBehaviour
 		};
 		
 		emitter.Activation += delegate {
-			if (Base.State == ElectronicElementState.Deactivated) {
+			if (Base.State == ElectronicElementState.Activated) {
 				collector.turnOn();
 				_light.enabled = true;
 			}

@@ -103,6 +103,7 @@ public class HardDiskTests : SceneTest
             magnetBase.magnet = magnet;
             colihead = Host.Solid("Colihead", null, Color.gray, typeof(HardColihead)).GetComponent<HardColihead>();
             colihead.heads = Host.Make("HeadsArm").transform;
+            colihead.heads.localEulerAngles = new Vector3(0, 12, 0);
             colihead.slider = Host.Control<BitHorizontalSlider>("slider", stage, 0, 700, 200, 20);
             cameraPlace = Host.Solid("CameraPlace", null, Color.gray, typeof(HardCameraPositionManager)).GetComponent<HardCameraPositionManager>();
             Host.Set(cameraPlace, "targetPosition", new Vector3(0, 1, 0));
@@ -214,7 +215,7 @@ public class HardDiskTests : SceneTest
         LoadHardDisk();
         Host.Click(colihead.slider);
         Assert.That(colihead.slider.Value, Is.EqualTo(50f));
-        Assert.That(colihead.heads.localEulerAngles.y, Is.EqualTo(360 - 16.5f).Within(0.01f));
+        Assert.That(colihead.heads.localEulerAngles.y, Is.EqualTo(349.5f).Within(0.01f), "half way from the start yaw 12 to -33");
         Host.Click(cameraPlace.gameObject);
         Assert.That(orbit.NewTargetPosition == new Vector3(5, 1, 0), Is.True);
     }

@@ -4,8 +4,6 @@ using static MainScene;
 
 public class MainSceneTests : SceneTest
 {
-    static readonly Color Orange = new Color32(255, 177, 36, 255);
-
     void LoadMain() { Load(MainScene.Name, Build); }
     static BitLabel Label(string name) { return Window.GetControlInChildren<BitLabel>(name); }
 
@@ -38,24 +36,32 @@ public class MainSceneTests : SceneTest
 
         Host.Click(Cpu.gameObject);
         Assert.That(InformWindow.btPlug.Enabled && InformWindow.btPlug.Visible, Is.True, "Plug comes back for a device that can be installed");
+
+        Host.Click(Case.gameObject);
+        Host.Click(Monitor.gameObject);
+        Assert.That(InformWindow.btPlug.Visible && !InformWindow.btPlug.Enabled, Is.True, "after the case, Plug is shown disabled below the minimum");
     }
 
     [Test]
     public void A2_PlugEntersPickModeAndLightsTheSlotsInTurn()
     {
         Balls(DeviceType.CPU, 80);
-        LoadMain();
+        Load(MainScene.Name, () =>
+        {
+            Build();
+            Host.Set(Object.FindSceneObjectsOfType(typeof(InstallDirectorBehaviour))[0], "highlightColor", Color.blue);
+        });
         Host.Click(Cpu.gameObject);
         Host.Click(InformWindow.btPlug);
         Assert.That(Window.Visible, Is.False);
         Assert.That(Caption.Text, Is.EqualTo("Pick the place for the device"));
         Assert.That(MainSceneGlobal.Current.workMode, Is.EqualTo(WorkMode.PickMode));
         Assert.That(Cpu.enabled || Cpu.collider.enabled || Case.collider.enabled, Is.False);
-        Assert.That(ColorOf(MotherboardSlot), Is.EqualTo(Orange));
+        Assert.That(ColorOf(MotherboardSlot), Is.EqualTo(Color.blue));
         EngineHost.Step(4);
         Assert.That(ColorOf(MotherboardSlot), Is.EqualTo(Color.white));
         EngineHost.Step();
-        Assert.That(ColorOf(CpuSlot), Is.EqualTo(Orange));
+        Assert.That(ColorOf(CpuSlot), Is.EqualTo(Color.blue));
         EngineHost.Step(20);
         Assert.That(ColorOf(HardDiskSlot), Is.EqualTo(Color.white));
     }

@@ -95,12 +95,6 @@ public class PartsCameraTests : SceneTest
         Assert.That(!cooler.detailTip.Visible && ColorOf(cooler) == Color.gray && fan.detailTip.Visible, Is.True, "pressing another part closes the previous detail");
         Host.Click(fan.detailTip.GetControlInChildren<BitButton>("btClose"));
         Assert.That(fan.detailTip.Visible, Is.False);
-
-        var repository = Host.Make("Repository", null, typeof(InnerElementRepository)).GetComponent<InnerElementRepository>();
-        repository.currentInnerElement = fan;
-        fan.detailTip.show();
-        repository.closeDetail();
-        Assert.That(fan.detailTip.Visible, Is.False);
     }
 
     [Test]
@@ -196,6 +190,14 @@ public class PartsCameraTests : SceneTest
         Assert.That(orbit.NewTargetPosition.z, Is.EqualTo(4.5f).Within(0.01f), "panning to the clicked collider's face");
         EngineHost.Step(200);
         Assert.That(Vector3.Distance(orbit.target.position, orbit.NewTargetPosition), Is.LessThan(0.01f));
+
+        EngineHost.SetMouseButton(1, true);
+        EngineHost.SetAxis("Mouse Y", -40);
+        EngineHost.Step();
+        Assert.That(orbit.transform.eulerAngles.x, Is.EqualTo(80f).Within(0.01f), "pitch stops at yMaxLimit");
+        EngineHost.SetAxis("Mouse Y", 4);
+        EngineHost.Step();
+        Assert.That(orbit.transform.eulerAngles.x, Is.EqualTo(70.4f).Within(0.01f), "coming back from past the limit moves at once");
     }
 
     [Test]

@@ -129,6 +129,8 @@ public class ShellTests : SceneTest
         var lines = output.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
         Assert.That(lines, Does.Contain("INFO  Log4NetRunner -  Logging system started"));
         Assert.That(lines, Does.Contain("INFO  Estimation -  Set 30 balls for device Case"));
+        output = Capture(() => Load("Study", () => Host.Make("Log4Net", null, typeof(Log4NetRunner))));
+        Assert.That(output.Split('\n').Count(l => l.TrimEnd('\r') == "INFO  Log4NetRunner -  Logging system started"), Is.EqualTo(1), "a second runner scene prints each line once");
         EngineHost.SetKey(KeyCode.Escape, true);
         output = Capture(() =>
         {
