@@ -26,9 +26,8 @@ public class BoundListener : MonoBehaviour
             Camera.main.transform.localPosition -= moveVector * Time.deltaTime*speed;
         }
 
-        // This condition also holds whenever the bounds overlap the screen, so both moves can
-        // happen in the same frame and cancel out.
-        if (min.x < Screen.width || max.x > 0)
+        // This branch runs while the bounds overlap the screen.
+        if (min.x < Screen.width && max.x > 0)
         {
             Camera.main.transform.localPosition += moveVector * Time.deltaTime * speed;
         }

@@ -71,7 +71,7 @@ public class HardHeads : HardEngine {
 		isMoveCamera = false;
 		Camera.main.GetComponent<MouseEllipseOrbit>().enabled = true;
 		recordWindow.hide();
-        headWindow.hide();
+        headWindow.show();
 		Destroy(created.gameObject);
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using System.Collections.Generic;
 using QC.Adapter;
 
@@ -48,9 +49,10 @@ public class QuestionsManager : MonoBehaviour
         sceneAnswerObjects = new List<AnswerObject>(qq);
     }
 
-    protected virtual void Start()
+    protected virtual IEnumerator Start()
     {
-        // Asking the first question in Start lets the windows' Start set up their BitWindow first.
+        // The first question waits a frame, so every window's Start has set up its BitWindow first.
+        yield return null;
         executeNextQuestion();
     }
 

@@ -26,7 +26,7 @@ public class Wire : ElectronicElement
         base.turnOff ();
         renderer.material = defaultMaterial;
         renderer.material.SetTextureScale("_MainTex", 
-                                          new Vector2(transform.localScale.x, 1.0f));
+                                          new Vector2(Mathf.Abs(transform.localScale.x), 1.0f));
     }
 
     void Update ()

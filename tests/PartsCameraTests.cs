@@ -216,5 +216,8 @@ public class PartsCameraTests : SceneTest
         Assert.That(bound.renderer.enabled, Is.False);
         Assert.That(camera.transform.position.y, Is.EqualTo(0.22f).Within(0.001f), "bounds on screen move the camera along moveVector");
         Assert.That(scroll.renderer.material.GetTextureOffset("_MainTex").x, Is.EqualTo(1.1f).Within(0.001f));
+        bound.transform.position = new Vector3(100, 0, 0);
+        EngineHost.Step(10);
+        Assert.That(camera.transform.position.y, Is.EqualTo(0.02f).Within(0.001f), "bounds off screen move it back");
     }
 }

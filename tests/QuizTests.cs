@@ -103,6 +103,18 @@ public class QuizTests : SceneTest
         Assert.That(QuestionsManager.Current.RightAnswers, Is.EqualTo(2));
         Assert.That(result.Visible, Is.True);
         Assert.That(result.GetControlInChildren<BitLabel>("Procent").Text, Is.EqualTo("67 %"));
+        Assert.That(new QC.Result(6, 10).calcMark(), Is.EqualTo(2f), "exactly 60 percent is a 2");
+    }
+
+    [Test]
+    public void B1_TheFirstQuestionWaitsForTheWindowsStart()
+    {
+        Load(Quiz, () =>
+        {
+            Host.Make("QuestionsManager", null, typeof(ComputerDeviceQQAdapter), typeof(QuestionsManager));
+            Numbered<TestInSceneQuestionWindow>("q1", Host.Make("GUI", null, typeof(BitStage)).transform, AnswerNumberType.One);
+        });
+        Assert.That(Current.GetComponent<BitWindow>().Visible, Is.True);
     }
 
     [Test]

@@ -125,7 +125,8 @@ public class DeviceBehaviour : MonoBehaviour, IDevice
     {
         // A composite highlight on the same object wins; otherwise MultiHighlightBehaviour is
         // wrapped in a controller.
-        highlightController = (IActiveHighlight)GetComponent<HighlightCompositeDevice>()??new HighlightController(GetComponent<MultiHighlightBehaviour>());
+        HighlightCompositeDevice composite = GetComponent<HighlightCompositeDevice>();
+        highlightController = composite != null ? (IActiveHighlight)composite : new HighlightController(GetComponent<MultiHighlightBehaviour>());
     }
     public event Computer.AssembleFinishEventHandler AssembleFinish;
     protected virtual void RaiseAssembleFinish()

@@ -24,15 +24,14 @@ namespace QC
             if (countRightAnswers == countQuestions)
                 result = 5;
             
-            // With 10 questions: 10 right gives 5, 9 gives 4, 7 or 8 gives 3, below 6 gives 2.
+            // With 10 questions: 10 right gives 5, 9 gives 4, 7 or 8 gives 3, 6 or below gives 2.
             if (countRightAnswers > countQuestions * 0.8f && countRightAnswers < countQuestions)
                 result = 4;
             
             if (countRightAnswers > countQuestions * 0.6f && countRightAnswers <= countQuestions * 0.8f)
                 result = 3;
 
-            // Exactly 60 percent, such as 6 of 10, matches no band and returns 0.
-            if (countRightAnswers < countQuestions * 0.6f)
+            if (countRightAnswers <= countQuestions * 0.6f)
                 result = 2;
             
             return result;

@@ -62,9 +62,8 @@ namespace Transistor
 		/// Animation.
 		/// </param>
 		public static bool isOver(Animation animation) {
-			// Exact equality: true only when time lands exactly on length, which depends on how
-			// the clip clamps at its end.
-			if (animation[animation.clip.name].length == animation[animation.clip.name].time) {
+			// A time at or past the length counts, since the clip may overshoot its end.
+			if (animation[animation.clip.name].length <= animation[animation.clip.name].time) {
 				return true;
 			}
 			return false;

@@ -72,10 +72,12 @@ namespace Transistor
 		/// </summary>
 		private void initEvents() {
 			playAnimButton.MouseUp += delegate(object sender, Zenmelix.Unity.Gui.MouseEventArgs e) {
-				// At the clip end, play restarts from the start and the play button stays shown;
-				// otherwise play resumes and the buttons swap.
+				// At the clip end, play restarts from the start; otherwise play resumes. Either way
+				// the buttons swap.
 				if (AnimationUtils.isOver(animation)) {
 					AnimationUtils.Replay(animation, animSpeed);
+					pauseAnimButton.show();
+					playAnimButton.hide();
 				} else {
 					AnimationUtils.play(animation, animSpeed);
 					pauseAnimButton.show();
