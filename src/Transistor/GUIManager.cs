@@ -76,13 +76,11 @@ namespace Transistor
 				// the buttons swap.
 				if (AnimationUtils.isOver(animation)) {
 					AnimationUtils.Replay(animation, animSpeed);
-					pauseAnimButton.show();
-					playAnimButton.hide();
 				} else {
 					AnimationUtils.play(animation, animSpeed);
-					pauseAnimButton.show();
-					playAnimButton.hide();
 				}
+				pauseAnimButton.show();
+				playAnimButton.hide();
 			};
 
 			pauseAnimButton.MouseClick += delegate(object sender, Zenmelix.Unity.Gui.MouseEventArgs e) {
