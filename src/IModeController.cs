@@ -1,35 +1,10 @@
-public class EducationModeController : IModeController
+using UnityEngine;
+
+public interface IModeController
 {
-    private string nameDetailLevel = string.Empty;
-
-    public EducationModeController(string nameDetailLevel)
-    {
-        this.nameDetailLevel = nameDetailLevel;
-    }
-
     /// <summary>
-    /// Loads the detail scene by name; an empty name fails to load.
+    /// Runs the behaviour of one mode.
     /// </summary>
-    public void execute()
-    {
-        UnityEngine.Application.LoadLevel(nameDetailLevel);
-    }
-}
+    void execute();
 
-public class TestModeController : IModeController
-{
-    private string nameTestLevel = string.Empty;
-
-    public TestModeController(string nameTestLevel)
-    {
-        this.nameTestLevel = nameTestLevel;
-    }
-
-    /// <summary>
-    /// Loads the test scene by name.
-    /// </summary>
-    public void execute()
-    {
-        UnityEngine.Application.LoadLevel(nameTestLevel);
-    }
-}
+}  
