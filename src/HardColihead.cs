@@ -45,7 +45,7 @@ public class HardColihead : MonoBehaviour
 		log.Debug("Delta colihead: " + delta);
 
 		slider.ValueChanged += delegate(object sender, ValueChangedEventArgs e) {
-			float angle = minEulerAngleY + (float) e.Value * delta;
+			float angle = minEulerAngleY + e.Value * delta;
 			heads.localEulerAngles = new Vector3(heads.localEulerAngles.x, angle, heads.localEulerAngles.z);
 		};
 	}

@@ -1,7 +1,6 @@
 using log4net;
 using log4net.Config;
 using log4net.Repository;
-using log4net.Repository.Hierarchy;
 using UnityEngine;
 
 
@@ -91,9 +90,7 @@ public class Log4NetRunner : MonoBehaviour
     /// </summary>
     public void OnApplicationQuit()
     {
-        // The cast assumes the default log4net repository, which is a Hierarchy.
-        Hierarchy h = (Hierarchy)LogManager.GetRepository();
-        h.Shutdown();
+        LogManager.GetRepository().Shutdown();
         Debug.Log("On Application Quit Called");
     }
 

@@ -38,7 +38,7 @@ public class QuestionsCountDecorFrame : DecorFrame
     {
         // For example, 3 of 10 remaining with a width of 200 gives 60. A question count of zero
         // divides by zero.
-        float width = (float)remainQuestionsCount / (float)questionsCount * orignWidth;
+        float width = (float)remainQuestionsCount / questionsCount * orignWidth;
 
         frame.Size = new Size(width, frame.Size.Height);
 

@@ -40,13 +40,13 @@ namespace QC
         public float calcBall (float maxBalls)
         {
             // Zero questions gives a division of 0 by 0, which is NaN.
-            return (float)countRightAnswers / (float)countQuestions * maxBalls;
+            return (float)countRightAnswers / countQuestions * maxBalls;
         }
 
         public float calcProcent ()
         {
             // For example 7 of 9 gives 77.8, which rounds to 78.
-            return Mathf.RoundToInt((float)countRightAnswers / (float)countQuestions * 100f);
+            return Mathf.RoundToInt((float)countRightAnswers / countQuestions * 100f);
         }
     }
 }

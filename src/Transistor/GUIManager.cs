@@ -112,7 +112,7 @@ namespace Transistor
 				// update writes the clip time into the slider each frame; this check skips those
 				// echoes so only a real user move seeks and pauses.
 				if (slider.Value != animation[animation.clip.name].time) {
-					animation[animation.clip.name].time = (float)slider.Value;
+					animation[animation.clip.name].time = slider.Value;
 					// The stage is picked from the new time; a time in no interval keeps the
 					// current tip shown.
 					calcCurrentStageManager(animation[animation.clip.name].time);

@@ -23,7 +23,7 @@ namespace Zenmelix.Unity.Gui
 		/// <summary>
 		/// The control is anchored to all sides of it's parent container, by default. 
 		/// </summary>
-		All     = (int)(Top | Left | Bottom | Right),
+		All     = Top | Left | Bottom | Right,
 		/// <summary>
 		/// Anchored to the top.
 		/// </summary>
