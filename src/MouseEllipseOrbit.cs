@@ -46,7 +46,7 @@ public class MouseEllipseOrbit : MonoBehaviour
     private Vector3 angles;
     private Inertia orbitInertia;
     private Inertia scrollInertia;
-    private float dist1;
+    private float previousDistance;
     private bool isOrbit = true;
 
 
@@ -79,7 +79,7 @@ public class MouseEllipseOrbit : MonoBehaviour
         scroll();
 
         calcDistance();
-        dist1 = distance;
+        previousDistance = distance;
     }
 
     // Нужен для того что бы камера передвигалась после просчета физики
@@ -215,12 +215,12 @@ public class MouseEllipseOrbit : MonoBehaviour
 
         // Polar radius of an ellipse, r = ab / sqrt(a²sin²f + b²cos²f). With a 10 and b 5, f 0
         // gives 10 and f 90 gives 5.
-        float a2 = Mathf.Pow(a, 2) * Mathf.Pow(b, 2);
+        float numerator = Mathf.Pow(a, 2) * Mathf.Pow(b, 2);
 
-        float b2 = Mathf.Pow(a, 2) * Mathf.Pow(Mathf.Sin(f * Mathf.Deg2Rad), 2) +
-                   Mathf.Pow(b, 2) * Mathf.Pow(Mathf.Cos(f * Mathf.Deg2Rad), 2);
+        float denominator = Mathf.Pow(a, 2) * Mathf.Pow(Mathf.Sin(f * Mathf.Deg2Rad), 2) +
+                            Mathf.Pow(b, 2) * Mathf.Pow(Mathf.Cos(f * Mathf.Deg2Rad), 2);
 
-        distance = Mathf.Sqrt(a2 / b2);
+        distance = Mathf.Sqrt(numerator / denominator);
 
     }
 
@@ -228,7 +228,7 @@ public class MouseEllipseOrbit : MonoBehaviour
     void scroll()
     {
         // The pre-scroll distance is kept so calcAB can scale a and b by the same ratio.
-        dist1 = distance;
+        previousDistance = distance;
         // Wheel forward moves closer. Zooming in is refused only once distance is already below
         // the minimum.
         if (Input.GetAxis("Mouse ScrollWheel") > 0 && distance >= scrollMinDistance)
@@ -236,7 +236,7 @@ public class MouseEllipseOrbit : MonoBehaviour
             scrollInertia.start();
             distance += -Input.GetAxis("Mouse ScrollWheel") * scrollSpeed;
             // The coasting step is twice this frame's change.
-            scrollInertia.setSpeed((distance - dist1)*2f);
+            scrollInertia.setSpeed((distance - previousDistance)*2f);
             calcAB();
         }
 
@@ -246,7 +246,7 @@ public class MouseEllipseOrbit : MonoBehaviour
 
             distance += -Input.GetAxis("Mouse ScrollWheel") * scrollSpeed;
 
-            scrollInertia.setSpeed((distance - dist1) * 2f);
+            scrollInertia.setSpeed((distance - previousDistance) * 2f);
             calcAB();
         }
     }
@@ -294,8 +294,8 @@ public class MouseEllipseOrbit : MonoBehaviour
         if (Mathf.Floor(distance) < scrollMinDistance || Mathf.Ceil(distance) > scrollMaxDistance) return;
 
 
-        // dist1 10 and distance 8 give coeff 1.25, so a and b shrink to 80%.
-        float coeff = dist1/distance;
+        // previousDistance 10 and distance 8 give coeff 1.25, so a and b shrink to 80%.
+        float coeff = previousDistance/distance;
 
         if (coeff == 0) return;
 

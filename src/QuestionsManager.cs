@@ -41,12 +41,10 @@ public class QuestionsManager : MonoBehaviour
 
         // questionsCount is fixed here as the total; later removals do not change it, so it stays
         // the score denominator.
-        QuestionWindow[] q = FindSceneObjectsOfType (typeof(QuestionWindow)) as QuestionWindow[];
-        questionWindows = new List<QuestionWindow> (q);
+        questionWindows = new List<QuestionWindow> (FindSceneObjectsOfType (typeof(QuestionWindow)) as QuestionWindow[]);
         questionsCount = questionWindows.Count;
         
-        AnswerObject[] qq = FindSceneObjectsOfType (typeof(AnswerObject)) as AnswerObject[];
-        sceneAnswerObjects = new List<AnswerObject>(qq);
+        sceneAnswerObjects = new List<AnswerObject>(FindSceneObjectsOfType (typeof(AnswerObject)) as AnswerObject[]);
     }
 
     protected virtual IEnumerator Start()

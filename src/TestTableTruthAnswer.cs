@@ -16,9 +16,7 @@ public class TestTableTruthAnswer : MonoBehaviour, Answer
     /// </summary>
     public AnswerResult result(Answer rightAnswer)
     {
-        TestTableTruthAnswer temp = (TestTableTruthAnswer)rightAnswer;
-
-        return isEqual(temp);
+        return isEqual((TestTableTruthAnswer)rightAnswer);
     }
 
     AnswerResult isEqual(TestTableTruthAnswer tableTruth)

@@ -19,8 +19,7 @@ public class UserFakeServer : IServer<User>
         devices.Add(new Device(7, DeviceType.CPU, 0, 100, false));
         // Shares id 7 with the CPU device above.
         devices.Add(new Device(7, DeviceType.Memory, 0, 100, false));
-        User user= new User(1, "John", "Doe", 24, devices);
-        return user;
+        return new User(1, "John", "Doe", 24, devices);
     }
 	
 	public void saveEntity(User entity) {

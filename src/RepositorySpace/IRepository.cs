@@ -1,13 +1,13 @@
 namespace RepositorySpace
 {
     /// <summary>
-    /// ICT is contravariant, so a repository keyed by a base type can stand in for one keyed by a
-    /// derived type. CT is invariant because it is both read and written.
+    /// TId is contravariant, so a repository keyed by a base type can stand in for one keyed by a
+    /// derived type. TEntity is invariant because it is both read and written.
     /// </summary>
-    public interface IRepository<in ICT, CT>
+    public interface IRepository<in TId, TEntity>
     {
-        CT Get(ICT id);
-        void Insert(CT entity);
-        void Delete(CT entity);
+        TEntity Get(TId id);
+        void Insert(TEntity entity);
+        void Delete(TEntity entity);
     }
 }
