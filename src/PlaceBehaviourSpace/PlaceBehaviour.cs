@@ -107,21 +107,10 @@ namespace PlaceBehaviourSpace
         }
     }
 
-    public class ExplorerStrategy : IStrategy
+    /// <summary>
+    /// Explore mode hovers, activates and resets the highlight just as pick mode does.
+    /// </summary>
+    public class ExplorerStrategy : PickStrategy
     {
-        public void hover(IActiveHighlight highlight)
-        {
-            highlight.Hover();
-        }
-
-        public void active(IActiveHighlight highlight)
-        {
-            highlight.Active();
-        }
-
-        public void reset(IActiveHighlight highlight)
-        {
-            highlight.Reset();
-        }
     }
 }
